@@ -1,0 +1,112 @@
+using System;
+using System.IO;
+using System.Collections.Generic;
+using System.Drawing;
+
+namespace SheetPlayer {
+	/// <summary>
+	/// A sprite made from one image file; its frames are grid cells of that image, picked by index.
+	/// </summary>
+	public class animationObject : ICloneable {
+		//source
+		private string srcPath;
+		private long lastModificTime = 0;
+		public Point position;
+		public Bitmap spriteSheet;
+		public string metaData = "48f1";
+		public int size = 1;
+
+		//calculated
+		private List<Rectangle> animationFrames = new List<Rectangle>();
+		/// <summary>
+		/// All sprites share the tick counter; with no parsed frames, a 48x48 cell at the origin is
+		/// shown.
+		/// </summary>
+		public Rectangle currentFrame {
+			get {
+				if (animationFrames.Count != 0)
+					return animationFrames[mainForm.globalFrameCounter % animationFrames.Count];
+				else 
+					return new Rectangle(0, 0, 48, 48);
+			}
+		}
+
+
+		public animationObject(string draggedImage, Point dropPosition) {
+			srcPath = draggedImage;
+			// The bitmap loads first because parsing divides its size by the cell size.
+			checkForModification();
+			updateMetaData();
+
+			position = dropPosition;
+		}
+
+		
+		public object Clone() {
+			// The copy shares the bitmap and frame list with its source; only position, a struct,
+			// moves separately.
+			return this.MemberwiseClone();
+		}
+		
+		public void checkForModification() {
+			try {
+				long fileWriteTime = File.GetLastWriteTime(srcPath).Ticks;
+				if (lastModificTime != fileWriteTime) {
+					//load image, modify to ignore file lock
+					Byte[] bytes = File.ReadAllBytes(srcPath);
+					MemoryStream ms = new MemoryStream(bytes);
+					spriteSheet = (Bitmap)Image.FromStream(ms);
+
+					//update modification stamp
+					lastModificTime = fileWriteTime;
+				}
+			} catch {
+				//Exceptions here mostly caused by file in use or empty
+			}
+		}
+		
+		/// <summary>
+		/// Format "WxHfI.J:K": cell size in pixels (one number sets both sides), then indices;
+		/// "a:b" is an inclusive range, run backwards when b &lt; a. On failure it returns false
+		/// and keeps the frames added so far.
+		/// </summary>
+		public bool updateMetaData() {
+			try {
+				animationFrames.Clear();
+
+				string[] metaSplit = metaData.Split('f');
+				string[] gridSize = null;
+				gridSize = metaSplit[0].Split('x');
+
+				int horizontalCount = Convert.ToInt32(gridSize[0]);
+				int verticalCount = gridSize.Length > 1 ? Convert.ToInt32(gridSize[1]) : Convert.ToInt32(gridSize[0]);
+
+				int frameWidth = spriteSheet.Width / horizontalCount;
+				int frameHeight = spriteSheet.Height / verticalCount;
+
+				string[] indexString = metaSplit[1].Split('.');
+				
+				foreach (string f in indexString) {
+					string[] rng = f.Split(':');
+					
+					if (rng.Length == 1) {
+						int sIn = Convert.ToInt32(f);
+						// Indices run row by row: a 192 px wide sheet with 48 px cells has 4
+						// columns, so index 5 is the cell at (48, 48).
+						animationFrames.Add(new Rectangle(sIn % frameWidth * horizontalCount, sIn / frameWidth * verticalCount, horizontalCount, verticalCount));
+					} else {
+						int sIn1 = Convert.ToInt32(rng[0]);
+						int sIn2 = Convert.ToInt32(rng[1]);
+						for (int i = sIn1; i <= Math.Max(sIn1, sIn2) && i >= Math.Min(sIn1, sIn2); i += sIn2 > sIn1 ? 1 : -1) {
+							animationFrames.Add(new Rectangle(i % frameWidth * horizontalCount, i / frameWidth * verticalCount, horizontalCount, verticalCount));
+						}
+					}
+				}
+			} catch {
+                return false;
+            }
+
+            return true;
+		}
+	}
+}
