@@ -161,7 +161,7 @@ namespace SheetPlayer {
 			Graphics g = e.Graphics;
 
 			g.InterpolationMode = InterpolationMode.NearestNeighbor;
-			for (int i = aoPool.Count - 1; i >= 0; i--) {
+			for (int i = 0; i < aoPool.Count; i++) {
 				animationObject a = aoPool[i];
 				if (a.spriteSheet == null) continue;
 				List<Point> pL = new List<Point>();

@@ -176,6 +176,18 @@ namespace SheetPlayer.Tests {
 		}
 
 		[Fact]
+		public void clickPicksTheSpriteDrawnOnTop() {
+			form.drop(new Point(100, 80), sheet("red.png", 2, 1, Color.Red));
+			form.drop(new Point(120, 100), sheet("blue.png", 2, 1, Color.Blue));
+			int shown = at(new Point(110, 90));
+
+			form.down(MouseButtons.Left, new Point(110, 90));
+			form.up(MouseButtons.Left, new Point(110, 190));
+			animationObject moved = mainForm.aoPool.Single(a => a.position.Y > 100);
+			Assert.Equal(shown, moved.spriteSheet.GetPixel(0, 0).ToArgb());
+		}
+
+		[Fact]
 		public void ctrlDragCopiesUntilCtrlIsReleased() {
 			form.drop(new Point(100, 80), sheet("sprite.png", 2, 1, Color.Red));
 			form.ctrl(true);
