@@ -43,9 +43,11 @@ namespace SheetPlayer {
 
 		
 		public object Clone() {
-			// The copy shares the bitmap and frame list with its source; only position, a struct,
-			// moves separately.
-			return this.MemberwiseClone();
+			// The copy shares the bitmap with its source but gets its own frame list, so a new spec
+			// on either leaves the other's frames as they are.
+			animationObject copy = (animationObject)this.MemberwiseClone();
+			copy.animationFrames = new List<Rectangle>(animationFrames);
+			return copy;
 		}
 		
 		public void checkForModification() {

@@ -202,6 +202,19 @@ namespace SheetPlayer.Tests {
 		}
 
 		[Fact]
+		public void copyKeepsItsOwnFrames() {
+			form.drop(new Point(100, 80), sheet("sprite.png", 2, 1, Color.Red));
+			form.ctrl(true);
+			form.down(MouseButtons.Left, new Point(100, 80));
+			form.up(MouseButtons.Left, new Point(200, 80));
+			form.ctrl(false);
+			form.up(MouseButtons.Right, new Point(200, 80));
+			find<TextBox>(openMenu(), "tbMetaData").Text = "48f0";
+			Assert.Equal(new Rectangle(48, 0, 48, 48), mainForm.aoPool[0].currentFrame);
+			Assert.Equal(new Rectangle(0, 0, 48, 48), mainForm.aoPool[1].currentFrame);
+		}
+
+		[Fact]
 		public void ctrlRightClickAndMenuButtonDelete() {
 			string path = sheet("sprite.png", 2, 1, Color.Red);
 			form.drop(new Point(100, 80), path, path);
