@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using SheetPlayer;
 using Xunit;
 
 namespace SheetPlayer.Tests {
