@@ -57,7 +57,10 @@ namespace SheetPlayer {
 					//load image, modify to ignore file lock
 					Byte[] bytes = File.ReadAllBytes(srcPath);
 					MemoryStream ms = new MemoryStream(bytes);
+					Bitmap oldSheet = spriteSheet;
 					spriteSheet = (Bitmap)Image.FromStream(ms);
+					// Ctrl+drag copies share the bitmap, so it is freed once no sprite draws it.
+					if (oldSheet != null && !mainForm.aoPool.Exists(o => o.spriteSheet == oldSheet)) oldSheet.Dispose();
 
 					//update modification stamp
 					lastModificTime = fileWriteTime;
