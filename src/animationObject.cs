@@ -80,8 +80,7 @@ namespace SheetPlayer {
 				animationFrames.Clear();
 
 				string[] metaSplit = metaData.Split('f');
-				string[] gridSize = null;
-				gridSize = metaSplit[0].Split('x');
+				string[] gridSize = metaSplit[0].Split('x');
 
 				int horizontalCount = Convert.ToInt32(gridSize[0]);
 				int verticalCount = gridSize.Length > 1 ? Convert.ToInt32(gridSize[1]) : Convert.ToInt32(gridSize[0]);
