@@ -82,27 +82,27 @@ namespace SheetPlayer {
 				string[] metaSplit = metaData.Split('f');
 				string[] gridSize = metaSplit[0].Split('x');
 
-				int horizontalCount = Convert.ToInt32(gridSize[0]);
-				int verticalCount = gridSize.Length > 1 ? Convert.ToInt32(gridSize[1]) : Convert.ToInt32(gridSize[0]);
+				int frameWidth = Convert.ToInt32(gridSize[0]);
+				int frameHeight = gridSize.Length > 1 ? Convert.ToInt32(gridSize[1]) : Convert.ToInt32(gridSize[0]);
 
-				int frameWidth = spriteSheet.Width / horizontalCount;
-				int frameHeight = spriteSheet.Height / verticalCount;
+				int columnCount = spriteSheet.Width / frameWidth;
+				int rowCount = spriteSheet.Height / frameHeight;
 
 				string[] indexString = metaSplit[1].Split('.');
 				
 				foreach (string f in indexString) {
-					string[] rng = f.Split(':');
+					string[] range = f.Split(':');
 					
-					if (rng.Length == 1) {
-						int sIn = Convert.ToInt32(f);
+					if (range.Length == 1) {
+						int frameIndex = Convert.ToInt32(f);
 						// Indices run row by row: a 192 px wide sheet with 48 px cells has 4
 						// columns, so index 5 is the cell at (48, 48).
-						animationFrames.Add(new Rectangle(sIn % frameWidth * horizontalCount, sIn / frameWidth * verticalCount, horizontalCount, verticalCount));
+						animationFrames.Add(new Rectangle(frameIndex % columnCount * frameWidth, frameIndex / columnCount * frameHeight, frameWidth, frameHeight));
 					} else {
-						int sIn1 = Convert.ToInt32(rng[0]);
-						int sIn2 = Convert.ToInt32(rng[1]);
-						for (int i = sIn1; i <= Math.Max(sIn1, sIn2) && i >= Math.Min(sIn1, sIn2); i += sIn2 > sIn1 ? 1 : -1) {
-							animationFrames.Add(new Rectangle(i % frameWidth * horizontalCount, i / frameWidth * verticalCount, horizontalCount, verticalCount));
+						int rangeStart = Convert.ToInt32(range[0]);
+						int rangeEnd = Convert.ToInt32(range[1]);
+						for (int i = rangeStart; i <= Math.Max(rangeStart, rangeEnd) && i >= Math.Min(rangeStart, rangeEnd); i += rangeEnd > rangeStart ? 1 : -1) {
+							animationFrames.Add(new Rectangle(i % columnCount * frameWidth, i / columnCount * frameHeight, frameWidth, frameHeight));
 						}
 					}
 				}
