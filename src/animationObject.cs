@@ -10,7 +10,7 @@ namespace SheetPlayer {
 	public class animationObject : ICloneable {
 		//source
 		private string srcPath;
-		private long lastModificTime = 0;
+		private long lastModificationTime = 0;
 		public Point position;
 		public Bitmap spriteSheet;
 		public string metaData = "48f1";
@@ -53,7 +53,7 @@ namespace SheetPlayer {
 		public void checkForModification() {
 			try {
 				long fileWriteTime = File.GetLastWriteTime(srcPath).Ticks;
-				if (lastModificTime != fileWriteTime) {
+				if (lastModificationTime != fileWriteTime) {
 					//load image, modify to ignore file lock
 					Byte[] bytes = File.ReadAllBytes(srcPath);
 					MemoryStream ms = new MemoryStream(bytes);
@@ -63,7 +63,7 @@ namespace SheetPlayer {
 					if (oldSheet != null && !mainForm.aoPool.Exists(o => o.spriteSheet == oldSheet)) oldSheet.Dispose();
 
 					//update modification stamp
-					lastModificTime = fileWriteTime;
+					lastModificationTime = fileWriteTime;
 				}
 			} catch {
 				//Exceptions here mostly caused by file in use or empty
